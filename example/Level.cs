@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -115,9 +116,9 @@ public class Level
         enableFirstMarker = Make("CheckEnableFirst", null, "CheckEnableFirst").AddComponent<BoxCollider2D>();
         endBoxMarker = Make("CheckEndBox", null, "CheckEndBox").AddComponent<BoxCollider2D>();
 
-        foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>())
+        foreach (GameObject obj in Object.FindObjectsOfType<MonoBehaviour>().Select(b => b.gameObject).Distinct())
         {
-            behaviour.SendMessage("Start");
+            obj.SendMessage("Start");
         }
         // The fireballs wait in their pool until the player fires them.
         bullet.gameObject.SetActive(false);

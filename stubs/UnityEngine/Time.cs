@@ -32,15 +32,18 @@ namespace UnityEngine
         public static void Tick(float seconds)
         {
             float end = time + seconds;
-            var due = pending.Where(p => p.due <= end).OrderBy(p => p.due).FirstOrDefault();
-            while (due.run != null)
+            for (var due = Next(end); due.run != null; due = Next(end))
             {
                 pending.Remove(due);
                 time = due.due;
                 due.run();
-                due = pending.Where(p => p.due <= end).OrderBy(p => p.due).FirstOrDefault();
             }
             time = end;
+        }
+
+        private static (float due, MonoBehaviour owner, string name, Action run) Next(float end)
+        {
+            return pending.Where(p => p.due <= end).OrderBy(p => p.due).FirstOrDefault();
         }
     }
 
