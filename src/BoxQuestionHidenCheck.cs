@@ -86,10 +86,14 @@ public class BoxQuestionHidenCheck : MonoBehaviour
                     // parent lookup in BoxHidenCheck.
                     GameObject texobj = smartContactPoint.otherCollider.gameObject;
                     var ctrevent = texobj.GetComponent<EventPlayer>();
-                    // A big player gets no item from a Mushroom block.
+                    // A small player gets the red mushroom and a big one gets the flower.
                     if (ctrevent.stateIsSmall)
                     {
                         redmushRoom.SetActive(true);
+                    }
+                    else
+                    {
+                        FlowerItem.SetActive(true);
                     }
                     
             

@@ -36,6 +36,7 @@ public class BulletObjLeft : MonoBehaviour
         _rigi.isKinematic = false;
         this.transform.position = new Vector3(Player_trans.position.x-0.11f, Player_trans.position.y, Player_trans.position.z);
         _rigi.velocity = new Vector3(-1.9f, -0.7f, 0f);
+        CancelInvoke("HidenObj");
         Invoke("HidenObj",1.2f);
     }
     /// <summary>

@@ -118,6 +118,10 @@ public class JobTests : LevelTest
         Assert.False(level.bulletLeft.gameObject.activeSelf);
         Assert.Equal("(0.00, 0.00, 0.00)", level.bulletLeft.transform.localPosition.ToString());
         Assert.True(rigi.isKinematic);
+        Time.Tick(0.5f);
+        level.bulletLeft.StartBuillet(level.player.transform);
+        Time.Tick(1f);
+        Assert.True(level.bulletLeft.gameObject.activeSelf);
     }
 
     [Fact]

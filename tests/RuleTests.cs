@@ -42,7 +42,7 @@ public class RuleTests : LevelTest
         Touch(level.hidden, -1f);
         Assert.Equal((small, !small), (level.question.redmushRoom.activeSelf, level.question.FlowerItem.activeSelf));
         Assert.Equal((small, !small), (level.multiCoin.Redmushroom.activeSelf, level.multiCoin.Flower.activeSelf));
-        Assert.Equal((small, false), (level.hidden.redmushRoom.activeSelf, level.hidden.FlowerItem.activeSelf));
+        Assert.Equal((small, !small), (level.hidden.redmushRoom.activeSelf, level.hidden.FlowerItem.activeSelf));
         Assert.Equal("Box_Kick", level.question.GetComponentInParent<Animator>().trigger);
         Assert.Equal("boxused", level.multiCoin.Topsprite.sprite.name);
         Assert.Contains("sound: redmushroom", Output);
