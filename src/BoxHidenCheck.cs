@@ -78,10 +78,10 @@ public class BoxHidenCheck : MonoBehaviour {
                     oneplayanim = false;
                     // Assumes the trigger sits on a child of the player object that carries
                     // EventPlayer.
-                    var ctrevent=other.transform.parent.gameObject.GetComponent<EventPlayer>();
+                    var eventPlayer=other.transform.parent.gameObject.GetComponent<EventPlayer>();
                     
                     // A small player gets the red mushroom and a big one gets the flower.
-                    if (ctrevent.stateIsSmall)
+                    if (eventPlayer.stateIsSmall)
                     {
                         Redmushroom.SetActive(true);
                     }

@@ -84,10 +84,9 @@ public class BoxQuestionHidenCheck : MonoBehaviour
                     MonoSingleton<AudioControler>.Instance.PlaySoundBoxEatRedMushroom();
                     // Here EventPlayer is read from the touching collider itself, unlike the
                     // parent lookup in BoxHidenCheck.
-                    GameObject texobj = smartContactPoint.otherCollider.gameObject;
-                    var ctrevent = texobj.GetComponent<EventPlayer>();
+                    var eventPlayer = smartContactPoint.otherCollider.gameObject.GetComponent<EventPlayer>();
                     // A small player gets the red mushroom and a big one gets the flower.
-                    if (ctrevent.stateIsSmall)
+                    if (eventPlayer.stateIsSmall)
                     {
                         redmushRoom.SetActive(true);
                     }

@@ -36,13 +36,13 @@ public class CheckBoxBrick : MonoBehaviour {
                 {
                     // The bump animation plays for both sizes; only a big player breaks the brick.
                     animControl.SetTrigger("KickBoxbrick");
-                    var ctrevent = other.transform.parent.GetComponent<EventPlayer>();
+                    var eventPlayer = other.transform.parent.GetComponent<EventPlayer>();
                     CheckMushroom.SetActive(true);
                     // Lets CheckMushroom touch whatever sits on the block for 0.3 s, for example
                     // to collect a coin.
                     Invoke("EnableCheckMushroom", 0.3f);
                     
-                    if (ctrevent.stateIsSmall == false)
+                    if (eventPlayer.stateIsSmall == false)
                     {
                         NGUITools.PlaySound(soundBoxbrick);
                         oneplayanim = false;
@@ -53,7 +53,7 @@ public class CheckBoxBrick : MonoBehaviour {
                         // HidenObj.
                         spritop.enabled = false;
 
-                        ctrevent.Showlbscore(EatScore + string.Empty, this.transform.position);
+                        eventPlayer.Showlbscore(EatScore + string.Empty, this.transform.position);
                         MonoSingleton<ControlManager>.Instance.UpScore(EatScore);
                         StartCoroutine(HidenObj());
                     }
