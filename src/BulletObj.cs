@@ -6,20 +6,20 @@ public class BulletObj : MonoBehaviour
     private EventPlayer evPlayer;
     public GameObject _particle;
     private GameObject eff;
-    private Animator CtrAnim;
-    private Sprite spdefaul;
+    private Animator animControl;
+    private Sprite defaultSprite;
     private SpriteRenderer sp;
     void Start()
     {
-        this.CtrAnim = this.GetComponent<Animator>();
+        this.animControl = this.GetComponent<Animator>();
         this.sp = this.GetComponent<SpriteRenderer>();
         // Keeps the starting sprite so the hide methods can restore it after the burst animation
         // has changed it.
-        spdefaul = this.sp.sprite;
-        GameObject obj = GameObject.FindGameObjectWithTag("Player");
-        if(obj != null)
+        defaultSprite = this.sp.sprite;
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        if(player != null)
         {
-            this.evPlayer = obj.GetComponent<EventPlayer>();
+            this.evPlayer = player.GetComponent<EventPlayer>();
         }
     }
 
@@ -47,7 +47,7 @@ public class BulletObj : MonoBehaviour
         this.transform.localPosition = new Vector3(0f,0f,0f);
         this._rigi.isKinematic = true;
         this._rigi.constraints = RigidbodyConstraints2D.None;
-        this.sp.sprite = this.spdefaul;
+        this.sp.sprite = this.defaultSprite;
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
@@ -178,7 +178,7 @@ public class BulletObj : MonoBehaviour
         // Freezing position holds the bullet in place while the burst plays. HidenObj and
         // hidenbullet clear the freeze.
         this._rigi.constraints = RigidbodyConstraints2D.FreezePosition;
-        this.CtrAnim.Play("BulletExplosive");
+        this.animControl.Play("BulletExplosive");
     }
     /// <summary>
     /// Does the same reset as HidenObj but also cancels the pending lifetime timer.
@@ -190,7 +190,7 @@ public class BulletObj : MonoBehaviour
         this.gameObject.SetActive(false);
         this._rigi.isKinematic = true;
         this._rigi.constraints = RigidbodyConstraints2D.None;
-        this.sp.sprite = this.spdefaul;
+        this.sp.sprite = this.defaultSprite;
     }
     public void Showlbscore(int upscore,Vector2 tran)
     {

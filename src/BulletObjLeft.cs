@@ -9,20 +9,20 @@ public class BulletObjLeft : MonoBehaviour
     private EventPlayer evPlayer;
     public GameObject _particle;
     private GameObject eff;
-    private Animator CtrAnim;
-    private Sprite spdefaul;
+    private Animator animControl;
+    private Sprite defaultSprite;
     private SpriteRenderer sp;
 
     void Start()
     {
-        CtrAnim = GetComponent<Animator>();
+        animControl = GetComponent<Animator>();
         sp = GetComponent<SpriteRenderer>();
         
-        spdefaul = sp.sprite;
-        GameObject evplayer = GameObject.FindGameObjectWithTag("Player");
-        if (evplayer != null)
+        defaultSprite = sp.sprite;
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        if (player != null)
         {
-            evPlayer = evplayer.GetComponent<EventPlayer>();
+            evPlayer = player.GetComponent<EventPlayer>();
 
         }
     }
@@ -50,7 +50,7 @@ public class BulletObjLeft : MonoBehaviour
             _rigi.isKinematic = true;
             // Undoes the FreezePosition set by StartAnim.
             _rigi.constraints = RigidbodyConstraints2D.None;
-            sp.sprite = spdefaul;
+            sp.sprite = defaultSprite;
     }
 
     void OnTriggerEnter2D(Collider2D other)
@@ -135,11 +135,11 @@ public class BulletObjLeft : MonoBehaviour
     {
         // Freezing the position keeps the explosion in place while the animation plays.
         _rigi.constraints = RigidbodyConstraints2D.FreezePosition;
-        CtrAnim.Play("BulletExplosive");
+        animControl.Play("BulletExplosive");
 
     }
     /// <summary>
-    /// Looks like an animation event handler; it cancels the pending HidenObj timer so the reset
+    /// Does the same reset as HidenObj but also cancels the pending HidenObj timer, so the reset
     /// does not run twice.
     /// </summary>
     void hidenbullet()
@@ -150,7 +150,7 @@ public class BulletObjLeft : MonoBehaviour
         this.gameObject.SetActive(false);
         _rigi.isKinematic = true;
         _rigi.constraints = RigidbodyConstraints2D.None;
-        sp.sprite = spdefaul;
+        sp.sprite = defaultSprite;
     }
    
     public void Showlbscore(int upscore, Vector2 tran)
