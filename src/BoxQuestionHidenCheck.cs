@@ -50,7 +50,7 @@ public class BoxQuestionHidenCheck : MonoBehaviour
             MonoSingleton<AudioControler>.Instance.PlaySoundBox();
             // Counts revealed hidden blocks; the achievement fires only when the count is exactly
             // 5.
-            ControlManager.SetBoxHident();
+            ControlManager.UpBoxHiden();
             if (ControlManager.GetBoxHiden() == 5)
             {
                 MonoSingleton<MobieNative>.Instance.UnlookAchievement(MobieNative.getboxhiden5);

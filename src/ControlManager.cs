@@ -32,7 +32,7 @@ public class ControlManager : MonoSingleton<ControlManager>
         this.effBoxBrick.transform.position = pos;
         this.effBoxBrick.SetActive(true);
     }
-    public static void SetBoxHident()
+    public static void UpBoxHiden()
     {
         countBoxHiden += 1;
     }
